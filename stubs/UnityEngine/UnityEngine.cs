@@ -138,7 +138,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public const float frameStep = 0.02f;
+        const float frameStep = 0.02f;
         public static float timeScale = 1, time;
         public static float deltaTime => frameStep * timeScale;
     }
@@ -179,7 +179,7 @@ namespace UnityEngine
     // The frame loop and the current scene, for the host.
     public static class Engine
     {
-        public class Repeat { public MonoBehaviour script; public string method; public float next, rate; }
+        internal class Repeat { public MonoBehaviour script; public string method; public float next, rate; }
         public static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(GameObject obj, float time)> destroys = new List<(GameObject, float)>();
         internal static readonly List<Repeat> invokes = new List<Repeat>();
