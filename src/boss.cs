@@ -25,10 +25,11 @@ public class boss : MonoBehaviour
         }
     }
     /// <summary>
-    /// Also runs on scene unload, so victoryPanel must be assigned.
+    /// Also runs on scene unload, when the victory panel is left alone.
     /// </summary>
     void OnDestroy()
     {
+        if (gameObject.scene.isLoaded)
             victoryPanel.SetActive(true);
          
     }

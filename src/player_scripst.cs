@@ -53,10 +53,11 @@ public class player_scripst : MonoBehaviour
         }
     }
     /// <summary>
-    /// Fires on any destroy, including scene unload, so gameoverPanel must still exist then.
+    /// Fires on any destroy, including scene unload, when the game-over panel is left alone.
     /// </summary>
     void OnDestroy()
     {
+        if (gameObject.scene.isLoaded)
             gameoverPanel.SetActive(true);
          
     }

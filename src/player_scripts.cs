@@ -61,10 +61,11 @@ public class player_scripts : MonoBehaviour
         }
     }
     /// <summary>
-    /// Shows the game over panel on any destroy, including scene unload.
+    /// Shows the game over panel on any destroy but a scene unload.
     /// </summary>
     void OnDestroy()
     {
+        if (gameObject.scene.isLoaded)
             panal.SetActive(true);
          
     }

@@ -172,9 +172,11 @@ public class GameTests
             Crash(Find("spawner").GetComponent<spawn>().spawn_ene, -4);
             Game.Play("1");
             Assert.True(Find("gameoverPanel").activeSelf);
+            var victory = Find("victoryPanel");
             Game.Play("click " + button);
             Game.Play("1");
             Assert.Equal(scene, SceneManager.activeScene);
+            Assert.False(victory != null && victory.activeSelf);
         }
     }
 
@@ -182,12 +184,14 @@ public class GameTests
     public void AScoreOfExactlyFiveLoadsLevel2()
     {
         Load("SceneLevel1");
+        var gameover = Find("gameoverPanel");
         score.diem = 6;
         Game.Play("2");
         Assert.Equal("SceneLevel1", SceneManager.activeScene);
         score.diem = 5;
         Game.Play("1");
         Assert.Equal("SceneLevel2", SceneManager.activeScene);
+        Assert.False(gameover.activeSelf);
     }
 
     [Fact]
@@ -201,6 +205,9 @@ public class GameTests
         Game.Play("2");
         Assert.True(Find("victoryPanel").activeSelf);
         Assert.Null(Find("spawner"));
+        var gameover = Find("gameoverPanel");
+        Game.Play("click home");
+        Assert.False(gameover.activeSelf);
     }
 
     [Fact]

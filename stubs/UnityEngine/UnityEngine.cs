@@ -67,6 +67,7 @@ namespace UnityEngine
         public bool activeSelf = true;
         public readonly List<Component> components = new List<Component>();
         public Transform transform => (Transform)components[0];
+        public Scene scene => new Scene { isLoaded = !Engine.unloading };
 
         // A new object goes into the current scene, as in Unity.
         public GameObject(string name, string tag = "Untagged", params Component[] parts)
@@ -185,6 +186,7 @@ namespace UnityEngine
         internal static readonly List<Repeat> invokes = new List<Repeat>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static HashSet<(Collider2D, Collider2D)> overlapping = new HashSet<(Collider2D, Collider2D)>();
+        internal static bool unloading;
 
         // Empties the scene without running any script, and lets time run.
         public static void Reset()
@@ -231,7 +233,9 @@ namespace UnityEngine
             Input.heldBefore = new HashSet<string>(Input.held);
             var scene = SceneManager.pending;
             if (scene == null) return;
+            unloading = true;
             foreach (var obj in objects.ToList()) Remove(obj);
+            unloading = false;
             destroys.Clear();
             SceneManager.activeScene = scene;
             SceneManager.pending = null;
@@ -257,6 +261,9 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
+    // A scene is no longer loaded once its unload begins.
+    public struct Scene { public bool isLoaded; }
+
     public static class SceneManager
     {
         // The host registers a builder for each scene name; the load happens at the end of the frame.
