@@ -27,7 +27,7 @@ public class GameTests
 
     static int Count(string tag) => Engine.objects.Count(o => o.tag == tag);
 
-    static GameObject Crash(GameObject enemy, float y) => Object.Instantiate(enemy, new Vector3(0, y), Quaternion.identity);
+    static GameObject CopyAt(GameObject enemy, float y) => Object.Instantiate(enemy, new Vector3(0, y), Quaternion.identity);
 
     [Fact]
     public void MainMenuStartLoadsLevel1AndQuitEndsTheGame()
@@ -130,7 +130,7 @@ public class GameTests
     {
         Load(scene);
         var enemy = scene == "SceneLevel1" ? Find("spawner").GetComponent<spawn>().spawn_ene : Find("boss").GetComponent<spaw_bullet>().bullet;
-        var shot = Crash(enemy, -2);
+        var shot = CopyAt(enemy, -2);
         Game.Play("1 space");
         Game.Play("15");
         Assert.DoesNotContain(shot, Engine.objects);
@@ -139,7 +139,7 @@ public class GameTests
         Assert.NotNull(Find("explosion(Clone)"));
         Game.Play("50");
         Assert.Null(Find("explosion(Clone)"));
-        Crash(enemy, -4);
+        CopyAt(enemy, -4);
         Game.Play("1");
         Assert.Null(Find("player"));
         Assert.Equal((points, bossPoints), (score.diem, scoreBoss.diemboss));
@@ -169,7 +169,7 @@ public class GameTests
         foreach (var (button, scene) in new[] { ("playagain", "SceneLevel1"), ("lv2", "SceneLevel2"), ("playagainlv2", "SceneLevel2"), ("home", "SceneMainMenu") })
         {
             Assert.False(Find("gameoverPanel").activeSelf);
-            Crash(Find("spawner").GetComponent<spawn>().spawn_ene, -4);
+            CopyAt(Find("spawner").GetComponent<spawn>().spawn_ene, -4);
             Game.Play("1");
             Assert.True(Find("gameoverPanel").activeSelf);
             var victory = Find("victoryPanel");
